@@ -1,0 +1,31 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace NewArtifactRunner
+{
+    class Program
+    {
+        private static readonly string NewArtifactName = "Altaro - formerly DraviDor.exe";
+        private static readonly string OldArtifactShortcutName = "DraviDor.lnk";
+        static void Main()
+        {
+            try
+            {
+                if (File.Exists(NewArtifactName))
+                {
+                    Process.Start(NewArtifactName);
+                }
+                var desktopFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                if (File.Exists(Path.Combine(desktopFolderPath, OldArtifactShortcutName)))
+                {
+                    File.Delete(Path.Combine(desktopFolderPath, OldArtifactShortcutName));
+                }
+            }
+            catch
+            {
+                return;
+            }
+        }
+    }
+}
