@@ -6,24 +6,22 @@ using Xunit;
 
 public class ProgramTests
 {
-    static (string folder, string shortcut) Run(string program, string artifact)
+    static string Run(string program, string artifact)
     {
         var folder = Directory.CreateTempSubdirectory().FullName;
-        var desktop = Directory.CreateDirectory(Path.Combine(folder, "home", "Desktop")).FullName;
-        var shortcut = Path.Combine(desktop, "DraviDor.lnk");
+        var shortcut = Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "Desktop")).FullName, "DraviDor.lnk");
         File.WriteAllText(shortcut, "");
         if (artifact != null)
-        {
             File.WriteAllText(Path.Combine(folder, artifact), "#!/bin/sh\ntouch mark\n");
-            File.SetUnixFileMode(Path.Combine(folder, artifact), (UnixFileMode)0x1C0);
-        }
+        if (artifact != null)
+            File.SetUnixFileMode(Path.Combine(folder, artifact), UnixFileMode.UserRead | UnixFileMode.UserExecute);
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, program + ".dll")) { WorkingDirectory = folder };
-        start.Environment["HOME"] = Path.Combine(folder, "home");
-        start.Environment.Remove("XDG_CONFIG_HOME");
+        start.Environment["HOME"] = folder;
         using var process = Process.Start(start);
         process.WaitForExit();
         Assert.Equal(0, process.ExitCode);
-        return (folder, shortcut);
+        Assert.False(File.Exists(shortcut));
+        return folder;
     }
 
     [Theory]
@@ -31,15 +29,11 @@ public class ProgramTests
     [InlineData("ValdeRia", "Altaro.exe")]
     public void StartsArtifactAndDeletesShortcut(string program, string artifact)
     {
-        var (folder, shortcut) = Run(program, artifact);
-        for (var i = 0; i < 100 && !File.Exists(Path.Combine(folder, "mark")); i++) Thread.Sleep(100);
-        Assert.True(File.Exists(Path.Combine(folder, "mark")));
-        Assert.False(File.Exists(shortcut));
+        var mark = Path.Combine(Run(program, artifact), "mark");
+        for (var i = 0; i < 100 && !File.Exists(mark); i++) Thread.Sleep(100);
+        Assert.True(File.Exists(mark));
     }
 
     [Fact]
-    public void DeletesShortcutWithoutArtifact()
-    {
-        Assert.False(File.Exists(Run("ValdeRia", null).shortcut));
-    }
+    public void DeletesShortcutWithoutArtifact() => Run("ValdeRia", null);
 }
