@@ -12,9 +12,10 @@ public class ProgramTests
         var shortcut = Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "Desktop")).FullName, "DraviDor.lnk");
         File.WriteAllText(shortcut, "");
         if (artifact != null)
+        {
             File.WriteAllText(Path.Combine(folder, artifact), "#!/bin/sh\ntouch mark\n");
-        if (artifact != null)
             File.SetUnixFileMode(Path.Combine(folder, artifact), UnixFileMode.UserRead | UnixFileMode.UserExecute);
+        }
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, program + ".dll")) { WorkingDirectory = folder };
         start.Environment["HOME"] = folder;
         using var process = Process.Start(start);
