@@ -18,10 +18,10 @@ namespace ValdeRia
                     Process.Start(NewArtifactName);
                 }
 
-                var desktopInternetShortcutFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                if (File.Exists(Path.Combine(desktopInternetShortcutFolderPath , OldArtifactShortcutName)))
+                var desktopFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                if (File.Exists(Path.Combine(desktopFolderPath, OldArtifactShortcutName)))
                 {
-                    File.Delete(Path.Combine(desktopInternetShortcutFolderPath, OldArtifactShortcutName));
+                    File.Delete(Path.Combine(desktopFolderPath, OldArtifactShortcutName));
                 }
             }
             catch
